@@ -1,0 +1,57 @@
+using System;
+using System.Diagnostics;
+using System.ComponentModel;
+
+namespace Config_x64
+{
+    class Cmd_x64
+    {
+        const int ERROR_FILE_NOT_FOUND = 2;
+        const int ERROR_ACCESS_DENIED = 5;
+       
+         public Int32 commandline_x64(string AppPath, string AppArgs, Int32 MaxWaitTime)
+        {
+            Process batchLog = new Process();
+            try
+            {                   
+                batchLog.StartInfo.FileName = AppPath;
+                batchLog.StartInfo.Arguments = AppArgs;
+                batchLog.StartInfo.CreateNoWindow = true;  
+                batchLog.Start();
+                batchLog.WaitForExit(MaxWaitTime);
+
+            }
+            catch (Win32Exception e)
+            {
+                if (e.NativeErrorCode == ERROR_FILE_NOT_FOUND)
+                {
+                    Console.WriteLine("ERROR: File not found. Check the filepath.");
+                }
+                else if (e.NativeErrorCode == ERROR_ACCESS_DENIED)
+                {
+                    Console.WriteLine("ERROR: Access Denied.  You do not have permission to run this file.");
+                }
+                return e.NativeErrorCode;
+            }          
+          return batchLog.ExitCode;
+      }
+
+
+        
+         static int Main(string[] args)
+        {
+            Int32 ExitCode = 0;
+            if (args.Length < 2)
+            {
+                Console.WriteLine("Config_x64 <Full App Path> <Parameter> <MaxWaitTime>");
+            }
+            else
+            {
+             Cmd_x64 cmd = new Cmd_x64();
+             ExitCode = cmd.commandline_x64(args[0], args[1], 600000);
+            }
+            return ExitCode;
+        }
+    }
+
+}

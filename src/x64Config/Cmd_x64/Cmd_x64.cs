@@ -8,6 +8,7 @@ namespace Config_x64
     {
         const int ERROR_FILE_NOT_FOUND = 2;
         const int ERROR_ACCESS_DENIED = 5;
+        const int ERROR_TIMEOUT = 1460;
        
          public Int32 commandline_x64(string AppPath, string AppArgs, Int32 MaxWaitTime)
         {
@@ -18,7 +19,11 @@ namespace Config_x64
                 batchLog.StartInfo.Arguments = AppArgs;
                 batchLog.StartInfo.CreateNoWindow = true;  
                 batchLog.Start();
-                batchLog.WaitForExit(MaxWaitTime);
+                if (!batchLog.WaitForExit(MaxWaitTime))
+                {
+                    Console.WriteLine("ERROR: The app did not exit within MaxWaitTime.");
+                    return ERROR_TIMEOUT;
+                }
 
             }
             catch (Win32Exception e)
@@ -48,7 +53,7 @@ namespace Config_x64
             else
             {
              Cmd_x64 cmd = new Cmd_x64();
-             ExitCode = cmd.commandline_x64(args[0], args[1], 600000);
+             ExitCode = cmd.commandline_x64(args[0], args[1], args.Length > 2 ? Int32.Parse(args[2]) : 600000);
             }
             return ExitCode;
         }

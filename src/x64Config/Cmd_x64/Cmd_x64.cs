@@ -12,14 +12,14 @@ namespace Config_x64
        
          public Int32 commandline_x64(string AppPath, string AppArgs, Int32 MaxWaitTime)
         {
-            Process batchLog = new Process();
+            Process appProcess = new Process();
             try
             {                   
-                batchLog.StartInfo.FileName = AppPath;
-                batchLog.StartInfo.Arguments = AppArgs;
-                batchLog.StartInfo.CreateNoWindow = true;  
-                batchLog.Start();
-                if (!batchLog.WaitForExit(MaxWaitTime))
+                appProcess.StartInfo.FileName = AppPath;
+                appProcess.StartInfo.Arguments = AppArgs;
+                appProcess.StartInfo.CreateNoWindow = true;  
+                appProcess.Start();
+                if (!appProcess.WaitForExit(MaxWaitTime))
                 {
                     Console.WriteLine("ERROR: The app did not exit within MaxWaitTime.");
                     return ERROR_TIMEOUT;
@@ -38,7 +38,7 @@ namespace Config_x64
                 }
                 return e.NativeErrorCode;
             }          
-          return batchLog.ExitCode;
+          return appProcess.ExitCode;
       }
 
 
